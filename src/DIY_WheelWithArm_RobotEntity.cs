@@ -128,7 +128,7 @@ namespace CS.Rescue.Lib.Proxy
                 // The constant Int32 1 is written before the length. Deserialize reads it back
                 // into typeArrayIndex and does not otherwise use it, but it must stay in place to
                 // keep the stream aligned.
-                writer.Write(((int)(1)));
+                writer.Write(1);
                 writer.Write(this._bComponent.Length);
                 int j;
                 for (j = 0; (j < this._bComponent.Length); j = (j + 1))
