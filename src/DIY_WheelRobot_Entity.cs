@@ -270,31 +270,31 @@ namespace CS.Rescue.Lib.Proxy
             }
             if ((this._LeftWheel != null))
             {
-                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp0;
-                tmp0 = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
-                this._LeftWheel.CopyTo(tmp0);
-                typedTarget._LeftWheel = tmp0;
+                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp;
+                tmp = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
+                this._LeftWheel.CopyTo(tmp);
+                typedTarget._LeftWheel = tmp;
             }
             if ((this._backWheel != null))
             {
-                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp1;
-                tmp1 = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
-                this._backWheel.CopyTo(tmp1);
-                typedTarget._backWheel = tmp1;
+                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp;
+                tmp = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
+                this._backWheel.CopyTo(tmp);
+                typedTarget._backWheel = tmp;
             }
             if ((this._frontWheel != null))
             {
-                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp2;
-                tmp2 = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
-                this._frontWheel.CopyTo(tmp2);
-                typedTarget._frontWheel = tmp2;
+                Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity tmp;
+                tmp = new Microsoft.Robotics.Simulation.Engine.Proxy.WheelEntity();
+                this._frontWheel.CopyTo(tmp);
+                typedTarget._frontWheel = tmp;
             }
             if ((this._conveMeshShape != null))
             {
-                Microsoft.Robotics.Simulation.Physics.Proxy.ConvexMeshShape tmp3;
-                tmp3 = new Microsoft.Robotics.Simulation.Physics.Proxy.ConvexMeshShape();
-                this._conveMeshShape.CopyTo(tmp3);
-                typedTarget._conveMeshShape = tmp3;
+                Microsoft.Robotics.Simulation.Physics.Proxy.ConvexMeshShape tmp;
+                tmp = new Microsoft.Robotics.Simulation.Physics.Proxy.ConvexMeshShape();
+                this._conveMeshShape.CopyTo(tmp);
+                typedTarget._conveMeshShape = tmp;
             }
             // The list is rebuilt at the same length, and null slots stay null, so indices line up
             // with the source. For example, a source of [box, null, box] copies to [copy, null,
@@ -302,8 +302,8 @@ namespace CS.Rescue.Lib.Proxy
             if ((this._chassisShapes != null))
             {
                 int count = this._chassisShapes.Count;
-                System.Collections.Generic.List<global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape> tmp4;
-                tmp4 = new System.Collections.Generic.List<global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape>(count);
+                System.Collections.Generic.List<global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape> shapes;
+                shapes = new System.Collections.Generic.List<global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape>(count);
                 int i;
                 for (i = 0; (i < count); i = (i + 1))
                 {
@@ -311,21 +311,19 @@ namespace CS.Rescue.Lib.Proxy
                     item = null;
                     if ((this._chassisShapes[i] != null))
                     {
-                        global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape tmp5;
-                        tmp5 = new global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape();
-                        this._chassisShapes[i].CopyTo(tmp5);
-                        item = tmp5;
+                        item = new global::Microsoft.Robotics.Simulation.Physics.Proxy.BoxShape();
+                        this._chassisShapes[i].CopyTo(item);
                     }
-                    tmp4.Add(item);
+                    shapes.Add(item);
                 }
-                typedTarget._chassisShapes = tmp4;
+                typedTarget._chassisShapes = shapes;
             }
             if ((this._CasterWheelShape != null))
             {
-                Microsoft.Robotics.Simulation.Physics.Proxy.SphereShape tmp6;
-                tmp6 = new Microsoft.Robotics.Simulation.Physics.Proxy.SphereShape();
-                this._CasterWheelShape.CopyTo(tmp6);
-                typedTarget._CasterWheelShape = tmp6;
+                Microsoft.Robotics.Simulation.Physics.Proxy.SphereShape tmp;
+                tmp = new Microsoft.Robotics.Simulation.Physics.Proxy.SphereShape();
+                this._CasterWheelShape.CopyTo(tmp);
+                typedTarget._CasterWheelShape = tmp;
             }
             typedTarget._RotateDegreesAngleThreshold = this._RotateDegreesAngleThreshold;
             typedTarget._MaxSpeed = this._MaxSpeed;
